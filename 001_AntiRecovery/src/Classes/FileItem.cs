@@ -1,0 +1,43 @@
+using System;
+using CommonLibrary.BaseClasses;
+
+namespace AntiRecovery.Classes
+{
+    /// <summary>
+    /// One file queued for wiping, with its status, its progress and the open handle used during
+    /// overwrite.
+    /// </summary>
+    public class FileItem:FileRecordBase
+    {
+        public bool IsSuccess { get; set; }
+        public string Status { get; set; }
+        public int ImgIndex { get; set; }
+        public int CurrentStage { get; set; }
+
+        // progress
+        public long ProcessedBytes { get; set; }
+
+        // pointer needs to remove data
+        public IntPtr FilePointer { get; set; }
+
+
+        /// <summary>
+        /// Fraction done for the current pass only, since ProcessedBytes is reset each pass. A zero
+        /// Length makes this divide by zero and throw.
+        /// </summary>
+        public decimal ProcessedCoef {
+            get
+            {
+                return (decimal)ProcessedBytes / (decimal)Length;
+            }
+        }
+        public FileItem()
+        {
+            Status = StringTranslator.Translate("Wait");
+            // Initial state before processing: "Wait", not yet successful, no stage run.
+            ImgIndex = 2;
+            CurrentStage = 0;
+            IsSuccess = false;
+        }        
+    }
+}

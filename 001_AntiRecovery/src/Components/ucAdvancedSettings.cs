@@ -1,0 +1,35 @@
+using System.Windows.Forms;
+using CommonLibrary.Classes;
+using CommonLibrary.Classes.Tasks;
+using CommonLibrary.Components.Settings;
+using CommonLibrary.Forms;
+using CommonLibrary.BaseClasses;
+
+namespace AntiRecovery.Components
+{
+    public partial class ucAdvancedSettings : BaseSettingsControl
+    {
+        public ucAdvancedSettings()
+        {
+            InitializeComponent();
+            FormTitle = StringTranslator.Translate("Advanced Settings");
+            Title = FormTitle;
+            Ico = Properties.Resources.gear;
+            chbRemoveDirectories.Text = StringTranslator.Translate(chbRemoveDirectories.Text);
+            chbRenameFiles.Text = StringTranslator.Translate(chbRenameFiles.Text);
+            // Shows the stored values when the page opens.
+            chbRemoveDirectories.Checked = BaseSettings<Settings>.GetSettings().RemoveDirectories;
+            chbRenameFiles.Checked = BaseSettings<Settings>.GetSettings().RenameFiles;
+        }
+
+        public override void Save()
+        {
+            // The progress step reads these on each run: RenameFiles for every renamed file or
+            // folder, RemoveDirectories after the files are done.
+            BaseSettings<Settings>.GetSettings().RemoveDirectories = chbRemoveDirectories.Checked;
+            BaseSettings<Settings>.GetSettings().RenameFiles = chbRenameFiles.Checked;
+            BaseSettings<Settings>.GetSettings().Save();
+            base.Save();
+        }
+    }
+}

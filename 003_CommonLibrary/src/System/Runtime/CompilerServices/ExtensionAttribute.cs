@@ -1,0 +1,9 @@
+using System;
+
+namespace System.Runtime.CompilerServices
+{
+    public class ExtensionAttribute : Attribute
+    {
+
+    }
+}
