@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using System.Threading;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class LogTests
+{
+    private static string LogFile()
+    {
+        DateTime now = DateTime.Now;
+        return Path.Combine(Log.GetInstance().GetSettings().LogPath, now.Year.ToString(), now.Month.ToString("D2"),
+            string.Format("{0:D2}_{1:D2}_{2}.log", now.Day, now.Month, now.Year));
+    }
+
+    /// <summary>
+    /// Writes a marker and waits for the background writer to put it in the file.
+    /// </summary>
+    private static string WaitFor(string marker)
+    {
+        Log.Write("Marker", marker);
+        for (int i = 0; i < 100; i++)
+        {
+            if (File.Exists(LogFile()) && File.ReadAllText(LogFile()).Contains(marker))
+            {
+                return File.ReadAllText(LogFile());
+            }
+            Thread.Sleep(50);
+        }
+        throw new TimeoutException("The log never got " + marker);
+    }
+
+    private static int Count(string text, string part)
+    {
+        return text.Split(new[] { part }, StringSplitOptions.None).Length - 1;
+    }
+
+    [Fact]
+    public void WriteAppendsEntryToTodaysFileWithHeader()
+    {
+        string message = Guid.NewGuid().ToString();
+        Log.Write(new InvalidOperationException(message), Log.LogLevels.Warning);
+        string text = WaitFor(Guid.NewGuid().ToString());
+        Assert.StartsWith("/* Start log */", text);
+        Assert.Contains("MESSAGE_LEVEL: Warning\r\n\tMESSAGE_TYPE: Exception\r\n\tMessage: " + message, text);
+    }
+
+    [Fact]
+    public void ImmediateRepeatIsSkippedAndDisabledLogWritesNothing()
+    {
+        string repeated = Guid.NewGuid().ToString();
+        Log.Write("Title", repeated);
+        Log.Write("Title", repeated);
+        string hidden = Guid.NewGuid().ToString();
+        Log.GetInstance().GetSettings().IsEnable = false;
+        try
+        {
+            Log.Write("Title", hidden);
+        }
+        finally
+        {
+            Log.GetInstance().GetSettings().IsEnable = true;
+        }
+        string text = WaitFor(Guid.NewGuid().ToString());
+        Assert.Equal(1, Count(text, repeated));
+        Assert.DoesNotContain(hidden, text);
+    }
+}
