@@ -123,7 +123,7 @@ public class RSA
                 {
                     if (new DateTime(lng) == DateTime.MinValue || lng == 0)
                     {
-                        ret = StringTranslator.Translate("Never");
+                        ret = Language.Translate("Never");
                     }
                     else
                     {

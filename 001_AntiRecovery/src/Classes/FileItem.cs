@@ -33,7 +33,7 @@ namespace AntiRecovery.Classes
         }
         public FileItem()
         {
-            Status = StringTranslator.Translate("Wait");
+            Status = Language.Translate("Wait");
             // Initial state before processing: "Wait", not yet successful, no stage run.
             ImgIndex = 2;
             CurrentStage = 0;

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using CommonLibrary.Classes;
-using CommonLibrary.Classes.Tasks;
 using CommonLibrary.Components.Settings;
 using CommonLibrary.Forms;
 using CommonLibrary.BaseClasses;
@@ -12,11 +11,11 @@ namespace AntiRecovery.Components
         public ucAdvancedSettings()
         {
             InitializeComponent();
-            FormTitle = StringTranslator.Translate("Advanced Settings");
+            FormTitle = Language.Translate("Advanced Settings");
             Title = FormTitle;
             Ico = Properties.Resources.gear;
-            chbRemoveDirectories.Text = StringTranslator.Translate(chbRemoveDirectories.Text);
-            chbRenameFiles.Text = StringTranslator.Translate(chbRenameFiles.Text);
+            chbRemoveDirectories.Text = Language.Translate(chbRemoveDirectories.Text);
+            chbRenameFiles.Text = Language.Translate(chbRenameFiles.Text);
             // Shows the stored values when the page opens.
             chbRemoveDirectories.Checked = BaseSettings<Settings>.GetSettings().RemoveDirectories;
             chbRenameFiles.Checked = BaseSettings<Settings>.GetSettings().RenameFiles;

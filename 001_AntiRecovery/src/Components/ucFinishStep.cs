@@ -24,7 +24,7 @@ namespace AntiRecovery.Components
 
         public override void ShowStep()
         {
-            btnOpenResult.Text = StringTranslator.Translate("&Save results");
+            btnOpenResult.Text = Language.Translate("&Save results");
             BtnsEnableChange(false, false);
             base.ShowStep();
         }

@@ -11,7 +11,6 @@ using CommonLibrary.Forms;
 using Microsoft.Win32;
 using System.Drawing;
 using CommonLibrary;
-using CommonLibrary.Win32Api;
 using LogLibrary;
 using AntiRecovery.Classes;
 
@@ -45,8 +44,8 @@ namespace AntiRecovery.Components
         /// </summary>
         int sizeDivider=1;
 
-        string CloseConfirmationTitle = StringTranslator.Translate("Confirmation");
-        string CloseConfirmationText =StringTranslator.Translate("Are you sure you want to stop progress?");
+        string CloseConfirmationTitle = Language.Translate("Confirmation");
+        string CloseConfirmationText =Language.Translate("Are you sure you want to stop progress?");
 
         public ucProgressStep()
         {
@@ -161,7 +160,7 @@ namespace AntiRecovery.Components
 				lvProgress.Invalidate();
 				// Counts finished files, failed ones included, because currentIndex advances for
 				// each file.
-				lblProgress.Text = String.Format(StringTranslator.Translate("{0} of {1}"),currentIndex, Files.Count);
+				lblProgress.Text = String.Format(Language.Translate("{0} of {1}"),currentIndex, Files.Count);
 			}
         }
 
@@ -171,11 +170,11 @@ namespace AntiRecovery.Components
             ucProgressPanel.Visible= false;
 			if (isCanceled)
 			{
-                StepBottomText = StringTranslator.Translate("Removing is cancelled. Click Next to continue...");
+                StepBottomText = Language.Translate("Removing is cancelled. Click Next to continue...");
 			}
 			else
 			{
-                StepBottomText = StringTranslator.Translate("Removing is complete. Click Next to continue...");
+                StepBottomText = Language.Translate("Removing is complete. Click Next to continue...");
 			}
 		}
 
@@ -195,7 +194,7 @@ namespace AntiRecovery.Components
                     if (!isCanceled)
                     {
                         file.ImgIndex = 3;
-                        file.Status = StringTranslator.Translate("In Process");
+                        file.Status = Language.Translate("In Process");
                         worker.ReportProgress(0);
                         RemoveFile(file);
                         if (!isCanceled)
@@ -208,7 +207,7 @@ namespace AntiRecovery.Components
                     {
                         // Files after the stop point keep their previous status.
                         file.ImgIndex = 4;
-                        file.Status = StringTranslator.Translate("Canceled");
+                        file.Status = Language.Translate("Canceled");
                         break;
                     }
                 }
@@ -286,20 +285,20 @@ namespace AntiRecovery.Components
                     // A folder is removed only when it holds no files and no subfolders.
                     if (directory.DirectoryInfo.GetFileSystemInfos().Length == 0)
                     {
-                        directory.Status = StringTranslator.Translate("In Process");
+                        directory.Status = Language.Translate("In Process");
                         // Any rename happens first, and removal uses the path it returns.
                         WinApi32.RemoveDirectory(RenameObject(directory.DirectoryInfo.FullName));
                         directory.IsSuccess = true;
-                        directory.Status = StringTranslator.Translate("Success");
+                        directory.Status = Language.Translate("Success");
                     }
                     else
                     {
-                        directory.Status = StringTranslator.Translate("Directory not empty");
+                        directory.Status = Language.Translate("Directory not empty");
                     }
                 }
                 else
                 {
-                    directory.Status = StringTranslator.Translate("Canceled");
+                    directory.Status = Language.Translate("Canceled");
                 }
             }
             catch (Exception exc)
@@ -317,7 +316,7 @@ namespace AntiRecovery.Components
 			if (Algorithm.IsCanceled)
 			{
 				file.ImgIndex = 4;
-                file.Status = StringTranslator.Translate("Canceled");
+                file.Status = Language.Translate("Canceled");
 			}
             else
             {
@@ -326,7 +325,7 @@ namespace AntiRecovery.Components
                 WinApi32.DeleteFile(RenameObject(file.GetFullPath()));
                 file.IsSuccess = true;
 				file.ImgIndex = 0;
-                file.Status = StringTranslator.Translate("Success");
+                file.Status = Language.Translate("Success");
             }
 		}
 
@@ -383,9 +382,9 @@ namespace AntiRecovery.Components
         public override void ShowStep()
         {
             isCanceled = false;
-            StepBottomText = StringTranslator.Translate("Please wait while removing is performed");
+            StepBottomText = Language.Translate("Please wait while removing is performed");
             // The button text ends in "..." when a confirmation dialog will follow.
-            btnCancel.Text = BaseSettings<Settings>.GetSettings().ConfirmProgressCancel ? StringTranslator.Translate("&Stop")+" ..." : (StringTranslator.Translate("&Stop"));
+            btnCancel.Text = BaseSettings<Settings>.GetSettings().ConfirmProgressCancel ? Language.Translate("&Stop")+" ..." : (Language.Translate("&Stop"));
             // Nothing starts when Files is null or BtnsEnableChange returns false.
             if (BtnsEnableChange(false,false) && Files!=null)
             {

@@ -75,12 +75,12 @@ namespace CommonLibrary.Components
             ShowFiles = true;
             menu = new ContextMenu();
             
-            var menuItem = menu.MenuItems.Add(StringTranslator.Translate( "Refresh (F5)"));
+            var menuItem = menu.MenuItems.Add(Language.Translate( "Refresh (F5)"));
             // Both menu items rebuild the tree from the drive list, which drops expanded folders
             // and check marks.
             menuItem.Click += new System.EventHandler((o, e) => Init());
 
-            menuItem = menu.MenuItems.Add(StringTranslator.Translate( "Uncheck all (F2)"));
+            menuItem = menu.MenuItems.Add(Language.Translate( "Uncheck all (F2)"));
             menuItem.Click += new System.EventHandler((o, e) => Init());
 
             // The icons are painted in ucExplorer_DrawNode, not taken from this list.
@@ -162,7 +162,7 @@ namespace CommonLibrary.Components
             }
             catch (Exception ex)
             {
-                Log.Write(ex, Log.LogLevels.Info);
+                Log.Write(ex, Log.LogLevels.Information);
                 return isFolder? Properties.Resources.blue_folder: Properties.Resources.blue_document;
             }
         }
@@ -190,7 +190,7 @@ namespace CommonLibrary.Components
                     // Shows the drive letter, then the volume label and file system name, as in
                     // "(C:) System NTFS".
                     n.Text = string.Format("({0:s}:) {1} {2}",char.ToString(driv[0]),volumeName, fileSystemName);
-                    n.Subtitle =isAvailavle? "" : StringTranslator.Translate( "Not ready");
+                    n.Subtitle =isAvailavle? "" : Language.Translate( "Not ready");
                     n.Size = 0;
                     n.Path = driv;
                     n.ToolTipText = driv;

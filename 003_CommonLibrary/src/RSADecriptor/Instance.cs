@@ -48,7 +48,7 @@ namespace CommonLibrary.RSADecriptor
 
         private void Init()
         {
-            this.UserName = StringTranslator.Translate("Unregistered");
+            this.UserName = Language.Translate("Unregistered");
             this.Copies = "0";
         }
 

@@ -234,7 +234,7 @@ namespace CommonLibrary.Components.Explorer
             }
             catch (Exception ex)
             {
-                Log.Write(ex, Log.LogLevels.Trace);
+                Log.Write(ex, Log.LogLevels.Debug);
                 return isFolder ? ExplorerResource.blue_folder : ExplorerResource.blue_document;
             }
         }
@@ -353,7 +353,7 @@ namespace CommonLibrary.Components.Explorer
                     if (res)
                         tt = string.Format("{0} ({1:s}:) {2}", vn, char.ToString(c), tfs);
                     else
-                        info = StringTranslator.Translate("Not ready");
+                        info = Language.Translate("Not ready");
 
                     MyNode node = new MyNode(tt);
                     node.Description = info;

@@ -15,7 +15,7 @@ namespace CommonLibrary.Components.Explorer {
         /// <summary>
         /// Every node starts with isReady set; isFile is stored exactly as the caller passes it.
         /// </summary>
-        public MyNode( string text, bool _isfile ) : base( text ) {
+        public MyNode( string text, bool _isfile = false ) : base( text ) {
             isFile = _isfile;
             isReady = true;
         }

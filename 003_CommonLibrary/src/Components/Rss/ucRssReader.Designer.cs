@@ -1,4 +1,3 @@
-using CommonLibrary.Controls;
 
 namespace CommonLibrary.Components.Rss
 {

@@ -21,7 +21,7 @@ namespace CommonLibrary.Components.Rss
             if (LicenseManager.UsageMode != LicenseUsageMode.Designtime)
             {
                 RssFeed rss = new RssFeed(UrlWithCulture.GetUrl(UrlWithCulture.UrlType.RSS));
-                lblRss.Text = StringTranslator.Translate(lblRss.Text);
+                lblRss.Text = Language.Translate(lblRss.Text);
 
                 // An empty feed gets one placeholder item that links to the home page, so the
                 // panel always shows at least one entry.
@@ -31,7 +31,7 @@ namespace CommonLibrary.Components.Rss
                     i.Title = "Mini Data Tools";
                     i.Date = DateTime.Now;
                     i.Link = Constants.HomePage;
-                    i.Description = StringTranslator.Translate("No news today, perhaps the problem with the Internet.");
+                    i.Description = Language.Translate("No news today, perhaps the problem with the Internet.");
                     rss.Items.Add(i);
                 }
 

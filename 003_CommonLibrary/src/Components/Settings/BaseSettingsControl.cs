@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using CommonLibrary.Properties;
 using System.Drawing.Imaging;
 
-using CommonLibrary.Controls;
 
 namespace CommonLibrary.Components.Settings
 {

@@ -6,7 +6,6 @@ using CommonLibrary.Components.Settings;
 using CommonLibrary.Forms;
 using CommonLibrary.Helpers;
 using CommonLibrary.Properties;
-using CommonLibrary.Classes.Remote;
 
 namespace CommonLibrary.Components.Settings
 {
@@ -16,7 +15,7 @@ namespace CommonLibrary.Components.Settings
         {
             InitializeComponent();
 
-            FormTitle = StringTranslator.Translate("About");
+            FormTitle = Language.Translate("About");
             Title = FormTitle;
             Ico = Resources.about;
             Index = 99999;
@@ -24,12 +23,12 @@ namespace CommonLibrary.Components.Settings
             lHomePage.Text = UrlWithCulture.GetUrl(UrlWithCulture.UrlType.Home);
             lHomePage.Url = UrlWithCulture.GetUrl(UrlWithCulture.UrlType.Home);
             
-            lblCopiright.Text = StringTranslator.Translate(lblCopiright.Text);
-            lblLicensedTo.Text = StringTranslator.Translate(lblLicensedTo.Text);
-            lblCopies.Text = StringTranslator.Translate(lblCopies.Text);
-            lblExpired.Text = StringTranslator.Translate(lblExpired.Text);
+            lblCopiright.Text = Language.Translate(lblCopiright.Text);
+            lblLicensedTo.Text = Language.Translate(lblLicensedTo.Text);
+            lblCopies.Text = Language.Translate(lblCopies.Text);
+            lblExpired.Text = Language.Translate(lblExpired.Text);
 
-            btnRegistration.Text = StringTranslator.Translate(btnRegistration.Text);
+            btnRegistration.Text = Language.Translate(btnRegistration.Text);
         }
 
         /// <summary>
@@ -49,7 +48,7 @@ namespace CommonLibrary.Components.Settings
             // keeps "About".
             Title = ProgrammInfo.Instance.Title;
             lblProductVersion.Text = ProgrammInfo.Instance.VersionAsStr;
-            lblProductDescription.Text = StringTranslator.Translate(ProgrammInfo.Instance.Description);            
+            lblProductDescription.Text = Language.Translate(ProgrammInfo.Instance.Description);            
 
             // The free version hides the button and every licence field. The click handler is
             // attached only in the else branch.
@@ -60,7 +59,7 @@ namespace CommonLibrary.Components.Settings
 
                 lblExpired.Visible = lblCopies.Visible = false;
 
-                lblLicensedTo.Text = StringTranslator.Translate("This is free software.");
+                lblLicensedTo.Text = Language.Translate("This is free software.");
             }
             else
             {

@@ -11,7 +11,7 @@ namespace CommonLibrary.Components.Settings
         {
             InitializeComponent();
                         
-            FormTitle = StringTranslator.Translate("Common Settings");
+            FormTitle = Language.Translate("Common Settings");
             Title = FormTitle;
             Ico = Resources.settings;
         }
@@ -21,8 +21,8 @@ namespace CommonLibrary.Components.Settings
         /// </summary>
         public override void Load()
         {
-            cbConfirmAppShutdown.Text = StringTranslator.Translate(cbConfirmAppShutdown.Text);
-            cbSavePositionSize.Text = StringTranslator.Translate(cbSavePositionSize.Text);
+            cbConfirmAppShutdown.Text = Language.Translate(cbConfirmAppShutdown.Text);
+            cbSavePositionSize.Text = Language.Translate(cbSavePositionSize.Text);
 
             // Both boxes mirror the shared CommonSettings instance.
             cbConfirmAppShutdown.Checked = BaseClasses.BaseSettings<CommonSettings>.GetSettings().FormCloseConfirmation;

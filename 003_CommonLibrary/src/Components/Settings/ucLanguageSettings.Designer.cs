@@ -29,10 +29,10 @@ namespace CommonLibrary.Components.Settings
         /// </summary>
         private void InitializeComponent()
         {
-            this.lblSystemLanguage = new CommonLibrary.Components.Steps.ucLabel();
+            this.lblSystemLanguage = new CommonLibrary.Components.ucLabel();
             this.pSystemFlag = new System.Windows.Forms.PictureBox();
             this.cbLanguages = new System.Windows.Forms.ComboBox();
-            this.lbUiLanguage = new CommonLibrary.Components.Steps.ucLabel();
+            this.lbUiLanguage = new CommonLibrary.Components.ucLabel();
             ((System.ComponentModel.ISupportInitialize)(this.pSystemFlag)).BeginInit();
             this.SuspendLayout();
             // 
@@ -93,9 +93,9 @@ namespace CommonLibrary.Components.Settings
 
         #endregion
 
-        private Steps.ucLabel lblSystemLanguage;
+        private ucLabel lblSystemLanguage;
         private System.Windows.Forms.PictureBox pSystemFlag;
         private System.Windows.Forms.ComboBox cbLanguages;
-        private Steps.ucLabel lbUiLanguage;
+        private ucLabel lbUiLanguage;
     }
 }

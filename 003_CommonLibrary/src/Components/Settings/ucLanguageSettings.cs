@@ -21,7 +21,7 @@ namespace CommonLibrary.Components.Settings
             languages = Language.GetInstance().GetLanguages();
 
             // Title and settings menu meta info
-            this.FormTitle = StringTranslator.Translate("Interface language");
+            this.FormTitle = Language.Translate("Interface language");
             this.Title = this.FormTitle;
             this.Ico = Properties.Resources.earth;
             this.Index = 99998;
@@ -34,8 +34,8 @@ namespace CommonLibrary.Components.Settings
             // the index mapping that Save relies on.
             cbLanguages.Items.Clear();
             this.pSystemFlag.Image = Language.GetFlag(Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName);
-            this.lblSystemLanguage.Text = string.Format(StringTranslator.Translate("Current language is {0}"), Language.GetCurrentLanguage());
-            this.lbUiLanguage.Text = StringTranslator.Translate(this.lbUiLanguage.Text);
+            this.lblSystemLanguage.Text = string.Format(Language.Translate("Current language is {0}"), Language.GetCurrentLanguage());
+            this.lbUiLanguage.Text = Language.Translate(this.lbUiLanguage.Text);
 
             foreach (var culture in languages) {
                 // The box shows native names, not culture codes. Item i is always languages[i]
@@ -69,7 +69,7 @@ namespace CommonLibrary.Components.Settings
                         if (culture.Equals(lastLang, StringComparison.OrdinalIgnoreCase) == false) {
                             LanguageSettings.GetSettings().InterfaceLanguage = culture;
                             LanguageSettings.GetSettings().Save();
-                            MessageBox.Show(StringTranslator.Translate("For change language please restart the programm!"), "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            MessageBox.Show(Language.Translate("For change language please restart the programm!"), "", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
                     }
                 }

@@ -35,11 +35,11 @@ namespace CommonLibrary.Components.SkyExplorer
         {
 
             menu = new ContextMenu();
-            MenuItem mi1 = menu.MenuItems.Add(StringTranslator.Translate("Refresh (F5)"));
+            MenuItem mi1 = menu.MenuItems.Add(Language.Translate("Refresh (F5)"));
             // Both menu entries rebuild the whole tree through Init.
             mi1.Click += (o, e) => Init();
 
-            MenuItem mi2 = menu.MenuItems.Add(StringTranslator.Translate("Uncheck all (F2)"));
+            MenuItem mi2 = menu.MenuItems.Add(Language.Translate("Uncheck all (F2)"));
             mi2.Click += (o, e) => Init();
             
 
@@ -97,7 +97,7 @@ namespace CommonLibrary.Components.SkyExplorer
 
                 FolderNode dn = new FolderNode() {
                     Text = String.Format("({0:s}:) {1} {2}", drive.ToString()[0], VolumeNameBuffer, FileSystemNameBuffer),
-                    Subtitle = status ? "" : StringTranslator.Translate("Not ready"),
+                    Subtitle = status ? "" : Language.Translate("Not ready"),
                     Size = 0,
                     Path = drive,
                     ToolTipText = drive,

@@ -21,7 +21,7 @@ namespace CommonLibrary.Components.Steps
         public List<T> Files { get; set; }
         public List<DirectoryInfo> Directories { get; set; }
 
-        private string defaultTitle = StringTranslator.Translate("Step 1 of 5: Select Data Source");
+        private string defaultTitle = Language.Translate("Step 1 of 5: Select Data Source");
         private bool showSystemIcons = true;
 		
         public ucExplorerStep(bool _showFiles, bool _showSystemIcons, string fileMask)
@@ -32,14 +32,14 @@ namespace CommonLibrary.Components.Steps
             // A null or empty mask falls back to every file.
             this.FileMask = string.IsNullOrEmpty(fileMask) ? "*.*" : fileMask; 
 
-            this.treeExplorer.clmName.Header = StringTranslator.Translate("Name");
-            this.treeExplorer.clmAdditional.Header = StringTranslator.Translate("Additional");
+            this.treeExplorer.clmName.Header = Language.Translate("Name");
+            this.treeExplorer.clmAdditional.Header = Language.Translate("Additional");
             this.showSystemIcons = _showSystemIcons;
 			
             this.InitExplorer();
 
-            StepTitleDescription = StringTranslator.Translate("Mark the files or folders (disk)");
-            StepBottomText = StringTranslator.Translate("Select the files and click Next to continue...");
+            StepTitleDescription = Language.Translate("Mark the files or folders (disk)");
+            StepBottomText = Language.Translate("Select the files and click Next to continue...");
 
             this.treeExplorer.CheckChanged += new EventHandler(this.ucExplorerStep_CheckChanged);
             this.BeforeStepChange += new ucStep.BeforeStepChangeEventHandler(this.ucExplorerStep_BeforeStepChange);
@@ -53,7 +53,7 @@ namespace CommonLibrary.Components.Steps
                 {
                     return base.StepTitle;
                 }
-                return StringTranslator.Translate(defaultTitle);
+                return Language.Translate(defaultTitle);
             }
             set
             {
@@ -89,7 +89,7 @@ namespace CommonLibrary.Components.Steps
                         // binds tighter than ||.
                         if (this.Files != null && this.Files.Count == 0 || this.Files == null)
                         {
-                            MessageBox.Show(this.FindForm(), StringTranslator.Translate("Could not find the file specified"), StringTranslator.Translate("Attention"));
+                            MessageBox.Show(this.FindForm(), Language.Translate("Could not find the file specified"), Language.Translate("Attention"));
                             cancel = true;
                         }
                     }

@@ -18,15 +18,15 @@ namespace CommonLibrary.Components.Steps
             // The finish step shows no bottom text.
             this.StepBottomText = "";
             // Designer texts are English keys, translated at runtime.
-            btnOpenResult.Text = StringTranslator.Translate(btnOpenResult.Text);
+            btnOpenResult.Text = Language.Translate(btnOpenResult.Text);
             btnOpenResult.Click += new EventHandler(btnOpenResult_Click);
-            btnNewAction.Text = StringTranslator.Translate(btnNewAction.Text);
+            btnNewAction.Text = Language.Translate(btnNewAction.Text);
             btnNewAction.Click += new EventHandler(btnNewAction_Click);
-            btnFeedback.Text = StringTranslator.Translate(btnFeedback.Text);
+            btnFeedback.Text = Language.Translate(btnFeedback.Text);
             btnFeedback.Click += new EventHandler(btnFeedback_Click);
-            lblFeedbackDescription.Text = StringTranslator.Translate(lblFeedbackDescription.Text);
-            lblNewTaskDescription.Text = StringTranslator.Translate(lblNewTaskDescription.Text);
-            lblRsultDescription.Text = StringTranslator.Translate(lblRsultDescription.Text);
+            lblFeedbackDescription.Text = Language.Translate(lblFeedbackDescription.Text);
+            lblNewTaskDescription.Text = Language.Translate(lblNewTaskDescription.Text);
+            lblRsultDescription.Text = Language.Translate(lblRsultDescription.Text);
         }
 
         private string defaultTitle = "Step 5 of 5: Task completed";
@@ -35,7 +35,7 @@ namespace CommonLibrary.Components.Steps
             get
             {
                 // An empty title falls back to the translated default.
-                return String.IsNullOrEmpty(base.StepTitle) ? StringTranslator.Translate(defaultTitle) : base.StepTitle;
+                return String.IsNullOrEmpty(base.StepTitle) ? Language.Translate(defaultTitle) : base.StepTitle;
             }
             set
             {

@@ -11,8 +11,8 @@ namespace CommonLibrary.Components.Steps
         /// <summary>
         /// Shown at the bottom of the page while the trial is still usable.
         /// </summary>
-        private string bottomText = StringTranslator.Translate("Click Next to continue in trial mode...");
-        private string strLeft = StringTranslator.Translate("The trial period: left {0} days or {1} files");
+        private string bottomText = Language.Translate("Click Next to continue in trial mode...");
+        private string strLeft = Language.Translate("The trial period: left {0} days or {1} files");
         private Limitation limitation;
         public ucRegistrationStep()
         {
@@ -24,18 +24,18 @@ namespace CommonLibrary.Components.Steps
             this.IsEnable = !RSA.isRegistered;
             this.lblTop.Text = CommonLibrary.Classes.Limitation.GetInstance().
                 GetLimitationFull();
-            lblOrderOnline.Text = string.Format(StringTranslator.Translate("Order online ({0}):"), ProgrammResourse._ProgrammResourse.ProgrammPrice);
+            lblOrderOnline.Text = string.Format(Language.Translate("Order online ({0}):"), ProgrammResourse._ProgrammResourse.ProgrammPrice);
             lnkOrder.Text = UrlWithCulture.GetUrl(UrlWithCulture.UrlType.Purshase);
             lnkOrder.Url = UrlWithCulture.GetUrl(UrlWithCulture.UrlType.Purshase);
-            btnEnter.Text = StringTranslator.Translate(btnEnter.Text);
+            btnEnter.Text = Language.Translate(btnEnter.Text);
             btnEnter.Click += new EventHandler(btnEnter_Click);
             this.pbLastDays.Maximum = limitation.ld;
             // The bar fills as days are used up. For example, with ld = 30 and 10 days left, Value
             // is 20. Value must stay within 0..ld or the ProgressBar throws.
             this.pbLastDays.Value = limitation.ld - limitation.GetLastDay();
-            StepTitle = StringTranslator.Translate("Registration");
-            StepTitleDescription = StringTranslator.Translate("To remove all restrictions, please do the registration.");
-            StepBottomText = StringTranslator.Translate("Register the program, or click Next to continue...");
+            StepTitle = Language.Translate("Registration");
+            StepTitleDescription = Language.Translate("To remove all restrictions, please do the registration.");
+            StepBottomText = Language.Translate("Register the program, or click Next to continue...");
         }
 
         public string StepTrialPeriod
@@ -102,7 +102,7 @@ namespace CommonLibrary.Components.Steps
             if (limitation.IsExpired())
             {
                 this.lblFilesLeft.ForeColor = Color.Red;
-                this.lblLeft.Text = StringTranslator.Translate("Trial period is expired.");
+                this.lblLeft.Text = Language.Translate("Trial period is expired.");
                 GetWizard().wizardControl.btnNext.Enabled = false;
             }
             else

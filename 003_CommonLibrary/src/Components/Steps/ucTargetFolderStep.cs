@@ -41,13 +41,13 @@ namespace CommonLibrary.Components.Steps
                 this.btnBrowse.Click += new EventHandler(btnBrowse_Click);
 
 
-                this.rbSelectedFolder.Text = StringTranslator.Translate(this.rbSelectedFolder.Text);
-                this.rbSourceFolder.Text = StringTranslator.Translate(this.rbSourceFolder.Text);
-                this.lblHint.Text = StringTranslator.Translate(this.lblHint.Text);
-                this.btnBrowse.Text = StringTranslator.Translate(this.btnBrowse.Text);
-                this.cbKeepTheFolderStructure.Text = StringTranslator.Translate(this.cbKeepTheFolderStructure.Text);
+                this.rbSelectedFolder.Text = Language.Translate(this.rbSelectedFolder.Text);
+                this.rbSourceFolder.Text = Language.Translate(this.rbSourceFolder.Text);
+                this.lblHint.Text = Language.Translate(this.lblHint.Text);
+                this.btnBrowse.Text = Language.Translate(this.btnBrowse.Text);
+                this.cbKeepTheFolderStructure.Text = Language.Translate(this.cbKeepTheFolderStructure.Text);
 
-                StepBottomText = StringTranslator.Translate("Click Next to continue...");
+                StepBottomText = Language.Translate("Click Next to continue...");
             }
         }
 
@@ -60,7 +60,7 @@ namespace CommonLibrary.Components.Steps
                 {
                     return base.StepTitle;
                 }
-                return StringTranslator.Translate(defaultTitle);
+                return Language.Translate(defaultTitle);
             }
             set
             {
@@ -84,7 +84,7 @@ namespace CommonLibrary.Components.Steps
             {
                 if (string.IsNullOrEmpty(this.tbFolderPath.Text))
                 {
-                    MessageBox.Show(this.FindForm(), StringTranslator.Translate("Invalid folder name."));
+                    MessageBox.Show(this.FindForm(), Language.Translate("Invalid folder name."));
                     cancel = true;
                     return;
                 }
@@ -95,8 +95,8 @@ namespace CommonLibrary.Components.Steps
                     // the catch below and keep the user on this step.
                     if (!Directory.Exists(tbFolderPath.Text))
                     {
-                        DialogResult res = MessageBox.Show(StringTranslator.Translate("The specified folder does not exist. Do you want to create it?"),
-                            StringTranslator.Translate("Folder does not exist"), MessageBoxButtons.OKCancel);
+                        DialogResult res = MessageBox.Show(Language.Translate("The specified folder does not exist. Do you want to create it?"),
+                            Language.Translate("Folder does not exist"), MessageBoxButtons.OKCancel);
                         // Only OK and Cancel are possible here. Cancel leaves the folder uncreated
                         // and stays on the step.
                         if (res == DialogResult.Cancel)

@@ -23,13 +23,13 @@ namespace CommonLibrary.Components.Steps
             // InitializeComponent must run first, because the lines below overwrite or translate
             // the texts the designer sets.
             InitializeComponent();
-            lblTop.Text = StringTranslator.Translate(ProgrammInfo.Instance.Description);
-            StepTitleDescription = string.Format("{0}\r\n", StringTranslator.Translate(ProgrammInfo.Instance.Description));
-            StepBottomText = StringTranslator.Translate("Click Next to continue...");
+            lblTop.Text = Language.Translate(ProgrammInfo.Instance.Description);
+            StepTitleDescription = string.Format("{0}\r\n", Language.Translate(ProgrammInfo.Instance.Description));
+            StepBottomText = Language.Translate("Click Next to continue...");
             lblVersion.Text = ProgrammInfo.Instance.VersionAsStr;
             // The designer texts of these labels serve as the keys passed to the translator.
-            lblHomePage.Text = StringTranslator.Translate(lblHomePage.Text);
-            lblSupport.Text = StringTranslator.Translate(lblSupport.Text);
+            lblHomePage.Text = Language.Translate(lblHomePage.Text);
+            lblSupport.Text = Language.Translate(lblSupport.Text);
             lnkHome.Text = UrlWithCulture.GetUrl(UrlWithCulture.UrlType.Home);
             lnkSuport.Text = UrlWithCulture.GetUrl(UrlWithCulture.UrlType.Support);
         }
@@ -52,7 +52,7 @@ namespace CommonLibrary.Components.Steps
 		{
 		    return base.StepTitle;	
 		}
-		return FormatTitle(StringTranslator.Translate(defaultTitle));
+		return FormatTitle(Language.Translate(defaultTitle));
 	    }
 	    set 
 	    { 

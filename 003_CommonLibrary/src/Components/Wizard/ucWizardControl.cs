@@ -87,14 +87,14 @@ namespace CommonLibrary.Components.Wizard
             // btnMenu
             btnMenu.Size = btnSize;
             btnMenu.Anchor = AnchorStyles.Top | AnchorStyles.Left;
-            btnMenu.Text = StringTranslator.Translate("&Menu");
+            btnMenu.Text = Language.Translate("&Menu");
             btnMenu.Location = new Point(11, 14);
             Controls.Add(btnMenu);
 
             // btnBack
             btnBack.Size = btnSize;
             btnBack.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            btnBack.Text = StringTranslator.Translate("< &Back");
+            btnBack.Text = Language.Translate("< &Back");
             // Positions are taken from Width at construction, and the Right anchor keeps these
             // gaps as the bar resizes. Back starts at W-300 and Next at W-205 (5 px gap). Close
             // starts at W-101 (14 px gap after Next) and ends 11 px from the right edge.
@@ -107,7 +107,7 @@ namespace CommonLibrary.Components.Wizard
             // repaint.
             btnNext.EnabledChanged += new EventHandler(btnNext_EnabledChanged);
             btnNext.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            btnNext.Text = StringTranslator.Translate("&Next >");
+            btnNext.Text = Language.Translate("&Next >");
             btnNext.Location = new Point(this.Width - 15 - 90 - 10 - 90, 14);
             Controls.Add(btnNext);
 
@@ -153,12 +153,12 @@ namespace CommonLibrary.Components.Wizard
                 miSeparator.Name = "miSeparator";
                 menu.Items.Add(miSeparator);
 
-                ToolStripMenuItem miOrder = new ToolStripMenuItem(string.Format(StringTranslator.Translate("Order online ({0})..."), ProgrammResourse._ProgrammResourse.ProgrammPrice));
+                ToolStripMenuItem miOrder = new ToolStripMenuItem(string.Format(Language.Translate("Order online ({0})..."), ProgrammResourse._ProgrammResourse.ProgrammPrice));
                 miOrder.Name = "miOrder";
                 miOrder.Click += new EventHandler(miOrder_Click);
                 menu.Items.Add(miOrder);
 
-                ToolStripMenuItem miEnterKey = new ToolStripMenuItem(StringTranslator.Translate("Enter Registration Key..."));
+                ToolStripMenuItem miEnterKey = new ToolStripMenuItem(Language.Translate("Enter Registration Key..."));
                 miEnterKey.Name = "miEnterKey";
                 miEnterKey.Click += new EventHandler(miEnterKey_Click);
                 menu.Items.Add(miEnterKey);
@@ -196,7 +196,7 @@ namespace CommonLibrary.Components.Wizard
 
         private string SetBtnCloseText()
         {
-            return StringTranslator.Translate("&Close") + (BaseSettings<CommonSettings>.GetSettings().FormCloseConfirmation ? "..." : "");
+            return Language.Translate("&Close") + (BaseSettings<CommonSettings>.GetSettings().FormCloseConfirmation ? "..." : "");
         }
 
         private void miOrder_Click(object sender, EventArgs e)

@@ -1,0 +1,10 @@
+namespace CommonLibrary.Translator
+{
+    public static class StringFirstUppercs
+    {
+        public static string ToFirstUpper(string text)
+        {
+            return string.IsNullOrEmpty(text) ? text : char.ToUpper(text[0]) + text.Substring(1);
+        }
+    }
+}
