@@ -22,13 +22,13 @@ namespace AntiRecovery.Classes
 
 
         /// <summary>
-        /// Fraction done for the current pass only, since ProcessedBytes is reset each pass. A zero
-        /// Length makes this divide by zero and throw.
+        /// Fraction done for the current pass only, since ProcessedBytes is reset each pass; 0 for an
+        /// empty file.
         /// </summary>
         public decimal ProcessedCoef {
             get
             {
-                return (decimal)ProcessedBytes / (decimal)Length;
+                return Length == 0 ? 0 : (decimal)ProcessedBytes / (decimal)Length;
             }
         }
         public FileItem()

@@ -17,6 +17,8 @@ namespace AntiRecovery.Components
         {
             this.chbRemoveDirectories = new System.Windows.Forms.CheckBox();
             this.chbRenameFiles = new System.Windows.Forms.CheckBox();
+            this.lblEraseMethod = new System.Windows.Forms.Label();
+            this.cbEraseMethod = new System.Windows.Forms.ComboBox();
             this.ucBufferedPanel1 = new CommonLibrary.Components.ucBufferedPanel();
             this.ucBufferedPanel1.SuspendLayout();
             this.SuspendLayout();
@@ -41,15 +43,32 @@ namespace AntiRecovery.Components
             this.chbRenameFiles.Text = "Rename files before removing";
             this.chbRenameFiles.UseVisualStyleBackColor = true;
             // 
+            // lblEraseMethod
+            // 
+            this.lblEraseMethod.AutoSize = true;
+            this.lblEraseMethod.Location = new System.Drawing.Point(3, 55);
+            this.lblEraseMethod.Name = "lblEraseMethod";
+            this.lblEraseMethod.Text = "Erase method";
+            // 
+            // cbEraseMethod
+            // 
+            this.cbEraseMethod.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbEraseMethod.Location = new System.Drawing.Point(100, 52);
+            this.cbEraseMethod.Name = "cbEraseMethod";
+            this.cbEraseMethod.Size = new System.Drawing.Size(250, 21);
+            this.cbEraseMethod.TabIndex = 2;
+            // 
             // ucBufferedPanel1
             // 
             this.ucBufferedPanel1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
+            this.ucBufferedPanel1.Controls.Add(this.cbEraseMethod);
+            this.ucBufferedPanel1.Controls.Add(this.lblEraseMethod);
             this.ucBufferedPanel1.Controls.Add(this.chbRenameFiles);
             this.ucBufferedPanel1.Controls.Add(this.chbRemoveDirectories);
             this.ucBufferedPanel1.Location = new System.Drawing.Point(100, 85);
             this.ucBufferedPanel1.Name = "ucBufferedPanel1";
-            this.ucBufferedPanel1.Size = new System.Drawing.Size(675, 53);
+            this.ucBufferedPanel1.Size = new System.Drawing.Size(675, 80);
             this.ucBufferedPanel1.TabIndex = 9;
             // 
             // ucAdvancedSettings
@@ -68,6 +87,8 @@ namespace AntiRecovery.Components
 
         public System.Windows.Forms.CheckBox chbRemoveDirectories;
         public System.Windows.Forms.CheckBox chbRenameFiles;
+        private System.Windows.Forms.Label lblEraseMethod;
+        public System.Windows.Forms.ComboBox cbEraseMethod;
         private CommonLibrary.Components.ucBufferedPanel ucBufferedPanel1;
     }
 }

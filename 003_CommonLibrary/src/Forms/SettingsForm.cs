@@ -31,7 +31,7 @@ namespace CommonLibrary.Forms
 
             Panel pnlButtons = new Panel();
             pnlButtons.Dock = DockStyle.Bottom;
-            pnlButtons.Height = 44;
+            pnlButtons.Size = new Size(ClientSize.Width, 44);
             Button btnOk = new Button();
             btnOk.Text = Language.Translate("OK");
             btnOk.Anchor = AnchorStyles.Top | AnchorStyles.Right;

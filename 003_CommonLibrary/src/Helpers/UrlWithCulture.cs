@@ -1,11 +1,11 @@
 using System;
 using System.Diagnostics;
-using System.Threading;
+using CommonLibrary.Translator;
 
 namespace CommonLibrary.Helpers
 {
     /// <summary>
-    /// The vendor's pages, under the home page and the current interface language.
+    /// The vendor's pages, under the home page and the interface language in use.
     /// </summary>
     public static class UrlWithCulture
     {
@@ -23,7 +23,7 @@ namespace CommonLibrary.Helpers
         public static string GetUrl(UrlType type)
         {
             return string.Format("{0}/{1}/{2}", Constants.HomePage,
-                Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName, pages[(int)type]);
+                LanguageSettings.GetSettings().InterfaceLanguage, pages[(int)type]);
         }
 
         public static void OpenUrl(UrlType type)

@@ -30,8 +30,8 @@ namespace CommonLibrary.Components.Steps
             // The designer texts of these labels serve as the keys passed to the translator.
             lblHomePage.Text = Language.Translate(lblHomePage.Text);
             lblSupport.Text = Language.Translate(lblSupport.Text);
-            lnkHome.Text = UrlWithCulture.GetUrl(UrlWithCulture.UrlType.Home);
-            lnkSuport.Text = UrlWithCulture.GetUrl(UrlWithCulture.UrlType.Support);
+            lnkHome.Text = lnkHome.Url = UrlWithCulture.GetUrl(UrlWithCulture.UrlType.Home);
+            lnkSuport.Text = lnkSuport.Url = UrlWithCulture.GetUrl(UrlWithCulture.UrlType.Support);
         }
 
         public string FullDescription
