@@ -22,11 +22,19 @@ public class LogTests
         Log.Write("Marker", marker);
         for (int i = 0; i < 100; i++)
         {
-            if (File.Exists(LogFile()) && File.ReadAllText(LogFile()).Contains(marker))
-            {
-                return File.ReadAllText(LogFile());
-            }
             Thread.Sleep(50);
+            if (File.Exists(LogFile()))
+            {
+                // Shared for writing, so the background writer is not locked out while we read.
+                using (StreamReader reader = new StreamReader(new FileStream(LogFile(), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                {
+                    string text = reader.ReadToEnd();
+                    if (text.Contains(marker))
+                    {
+                        return text;
+                    }
+                }
+            }
         }
         throw new TimeoutException("The log never got " + marker);
     }

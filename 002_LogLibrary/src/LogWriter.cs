@@ -73,15 +73,12 @@ namespace
 
         private void ThreadStarter()
         {
-            // A thread that is still running keeps its existing worker, so no second thread is
-            // created.
-            if (LogThread == null || LogThread.ThreadState != ThreadState.Running)
-            {
-                LogThread = new Thread(WorkWithQueue);
-                // Lowest priority keeps logging from competing with application work.
-                LogThread.Priority = ThreadPriority.Lowest;
-                LogThread.Start();
-            }
+            // A worker that set _freeEvent has left its loop, even while it still shows Running,
+            // so a new worker is always started.
+            LogThread = new Thread(WorkWithQueue);
+            // Lowest priority keeps logging from competing with application work.
+            LogThread.Priority = ThreadPriority.Lowest;
+            LogThread.Start();
         }
 
         /// <summary>
