@@ -52,20 +52,23 @@ namespace
         {
             if (!ComparerMessage(message))
             {
+                bool start;
                 Monitor.Enter(Queue);
                 try
                 {
                     Queue.Enqueue(message);
+                    // The flag ensures only one worker is started while the queue is being drained;
+                    // the worker sets it back to true, under the same lock, when it finds the queue
+                    // empty, so no message is left behind.
+                    start = _freeEvent;
+                    _freeEvent = false;
                 }
                 finally
                 {
                     Monitor.Exit(Queue);
                 }
-                // The flag ensures only one worker is started while the queue is being drained;
-                // the worker sets it back to true when it finishes.
-                if (_freeEvent)
+                if (start)
                 {
-                    _freeEvent = false;
                     ThreadStarter();
                 }
             }
@@ -87,12 +90,17 @@ namespace
         /// </summary>
         private void WorkWithQueue()
         {
-            while (Queue.Count > 0)
+            while (true)
             {
                 LogMessage msg = null;
                 Monitor.Enter(Queue);
                 try
                 {
+                    if (Queue.Count == 0)
+                    {
+                        _freeEvent = true;
+                        return;
+                    }
                     msg = Queue.Dequeue();
                 }
                 finally
@@ -105,7 +113,6 @@ namespace
                 }
                 catch { }
             }
-            _freeEvent = true;
         }
 
         /// <summary>
