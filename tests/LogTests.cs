@@ -20,6 +20,14 @@ public class LogTests
     private static string WaitFor(string marker)
     {
         Log.Write("Marker", marker);
+        return WaitUntil(marker, 1);
+    }
+
+    /// <summary>
+    /// Waits, writing nothing, until the file holds the part the given number of times.
+    /// </summary>
+    private static string WaitUntil(string part, int times)
+    {
         for (int i = 0; i < 100; i++)
         {
             Thread.Sleep(50);
@@ -29,14 +37,14 @@ public class LogTests
                 using (StreamReader reader = new StreamReader(new FileStream(LogFile(), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                 {
                     string text = reader.ReadToEnd();
-                    if (text.Contains(marker))
+                    if (Count(text, part) >= times)
                     {
                         return text;
                     }
                 }
             }
         }
-        throw new TimeoutException("The log never got " + marker);
+        throw new TimeoutException("The log never got " + part);
     }
 
     private static int Count(string text, string part)
@@ -73,5 +81,38 @@ public class LogTests
         string text = WaitFor(Guid.NewGuid().ToString());
         Assert.Equal(1, Count(text, repeated));
         Assert.DoesNotContain(hidden, text);
+    }
+
+    [Fact]
+    public void WritesFromSeveralThreadsAllReachTheFile()
+    {
+        string id = Guid.NewGuid().ToString();
+        Thread[] threads = new Thread[4];
+        for (int t = 0; t < threads.Length; t++)
+        {
+            int n = t;
+            threads[t] = new Thread(() =>
+            {
+                for (int i = 0; i < 250; i++)
+                {
+                    Log.Write("Thread", string.Format("{0} {1} {2}", id, n, i));
+                }
+            });
+            threads[t].Start();
+        }
+        foreach (Thread thread in threads)
+        {
+            thread.Join();
+        }
+        // The last messages are written without any later write to start a worker.
+        Assert.Equal(1000, Count(WaitUntil(id, 1000), id));
+    }
+
+    [Fact]
+    public void ObjectWithAnIndexerIsLoggedWithItsOtherProperties()
+    {
+        Log.Write((object)new System.Collections.Generic.List<string> { "a", "b" });
+        string text = WaitFor(Guid.NewGuid().ToString());
+        Assert.Contains(string.Format("Loged object :: List`1{0}\t\tCapacity :: 4{0}\t\tCount :: 2{0}", Environment.NewLine), text);
     }
 }

@@ -19,11 +19,11 @@ namespace
             sb.AppendLine("");
             sb.AppendLine(string.Format("\t\tLoged object :: {0}", o.GetType().Name));
             Type t = o.GetType();
-            // Indexed properties would need index arguments, so GetValue with null arguments
-            // throws for them.
+            // Indexed properties would need index arguments, so they are skipped.
             PropertyInfo[] pi = t.GetProperties();
             foreach (PropertyInfo p in pi)
             {
+                if (p.GetIndexParameters().Length > 0) continue;
                 sb.AppendLine(string.Format("\t\t{0} :: {1}", p.Name, p.GetValue(o, null)));
             }
             return sb.ToString();

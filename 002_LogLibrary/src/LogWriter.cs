@@ -121,13 +121,15 @@ namespace
         private static string sFileName { get; set; }
         private static string sFilePath { get; set; }
         private static string sTempDate { get; set; }
+        private static string sLogPath { get; set; }
 
         private void WriteFile(LogMessage message)
         {
-            // Recomputes the folder and name only when the date changes, for example
+            // Recomputes the folder and name only when the date or LogPath changes, for example
             // Logs\2024\03\05_03_2024.log.
-            if (sTempDate != DateTime.Now.ToShortDateString())
+            if (sTempDate != DateTime.Now.ToShortDateString() || sLogPath != logInstance.GetSettings().LogPath)
             {
+                sLogPath = logInstance.GetSettings().LogPath;
                 sFilePath = string.Format(
                     @"{0}\{1}\{2}\",
                     logInstance.GetSettings().LogPath,

@@ -65,4 +65,51 @@ public class ProgressStepTests : System.IDisposable
         Assert.Equal(1, progress.Files[1].ImgIndex);
         Assert.Equal("File not found", progress.Files[1].Status);
     }
+
+    [Fact]
+    public void FolderHoldingAnUnlistedSubfolderIsLeftAsNotEmpty()
+    {
+        string keep = Path.Combine(Directory.CreateDirectory(Path.Combine(run.Folder, "keep")).FullName, "keep.txt");
+        File.WriteAllText(keep, "kept");
+        run.AddFile(run.Folder, "a.txt", 10);
+        ucProgressStep progress = run.Run();
+        AssertSuccess(progress.Files[0]);
+        Assert.True(File.Exists(keep));
+        Assert.False(progress.ListDirectories[0].IsSuccess);
+        Assert.Equal("Directory not empty", progress.ListDirectories[0].Status);
+    }
+
+    [Fact]
+    public void FileAndFolderThatCannotBeDeletedAreMarkedFailed()
+    {
+        // An append-only folder lets its file be overwritten but not deleted, nor its subfolder removed.
+        string locked = run.AddFolder(Path.Combine(run.Folder, "locked")).FullName;
+        string file = run.AddFile(locked, "a.txt", 10);
+        run.AddFolder(Path.Combine(locked, "inner"));
+        Chattr("+a", locked);
+        try
+        {
+            ucProgressStep progress = run.Run();
+            Assert.False(progress.Files[0].IsSuccess);
+            Assert.Equal(1, progress.Files[0].ImgIndex);
+            Assert.StartsWith("Could not delete", progress.Files[0].Status);
+            Assert.True(File.Exists(file));
+            Assert.False(progress.ListDirectories[2].IsSuccess);
+            Assert.StartsWith("Could not remove", progress.ListDirectories[2].Status);
+            Assert.True(Directory.Exists(Path.Combine(locked, "inner")));
+        }
+        finally
+        {
+            Chattr("-a", locked);
+        }
+    }
+
+    private static void Chattr(string flag, string path)
+    {
+        using (System.Diagnostics.Process chattr = System.Diagnostics.Process.Start("chattr", flag + " " + path))
+        {
+            chattr.WaitForExit();
+            Assert.Equal(0, chattr.ExitCode);
+        }
+    }
 }

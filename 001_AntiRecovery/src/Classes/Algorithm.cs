@@ -232,8 +232,8 @@ namespace AntiRecovery.Classes
         }
 
         /// <summary>
-        /// Opens the file, runs every pass of the selected method, then closes the handle. The
-        /// handle stays open if a pass throws.
+        /// Opens the file, runs every pass of the selected method, then closes the handle, also
+        /// when a pass throws.
         /// </summary>
         public void RunReWriteBytes(FileItem file)
         {
@@ -243,15 +243,19 @@ namespace AntiRecovery.Classes
             {
                 throw new InvalidOperationException("File not found");
             }
-            // This check runs after the file is opened, so throwing here leaves that handle
-            // unclosed.
-            if (RemoveAlgorithm == null)
+            try
             {
-                throw new InvalidOperationException("Algorithm not selected");
-            }
+                if (RemoveAlgorithm == null)
+                {
+                    throw new InvalidOperationException("Algorithm not selected");
+                }
 
-            RemoveAlgorithm(file);
-            WinApi32.Close(file.FilePointer);
+                RemoveAlgorithm(file);
+            }
+            finally
+            {
+                WinApi32.Close(file.FilePointer);
+            }
         }
 
         /// <summary>

@@ -264,8 +264,8 @@ namespace AntiRecovery.Components
                                 }
                             }
                         }
-                        // Re-enters for this folder so the no-subfolders branch can remove it.
-                        RemoveDirectoriesRecursive(directory);
+                        // Then this folder is removed if that left it empty, else marked not empty.
+                        RemoveDirectory(directory);
                     }
                 }
             }
