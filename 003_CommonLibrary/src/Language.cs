@@ -119,7 +119,7 @@ public class Language
                 case "sl":
                     img = Properties.Resources.Slovenia;
                     break;
-                case "se":
+                case "es":
                     img = Properties.Resources.Spain;
                     break;
                 case "ru":

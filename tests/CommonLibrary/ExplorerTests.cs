@@ -127,4 +127,19 @@ public class ExplorerTests : IDisposable
             Assert.Equal(6, form.FilesSize);
         }
     }
+
+    [Fact]
+    public void FilesVanishingWhileAFolderIsListedEndTheExpansion()
+    {
+        ExplorerModel model = new ExplorerModel(new NodeCheckBox(), true, false, true, "*.*");
+        System.Collections.IEnumerator children = model.GetChildren(new TreePath(new[] { a.Tag })).GetEnumerator();
+        Assert.True(children.MoveNext());
+        Assert.True(model.IsExpandProcess);
+        foreach (string file in Directory.GetFiles(PathOf(a)))
+        {
+            File.Delete(file);
+        }
+        Assert.Throws<FileNotFoundException>(() => children.MoveNext());
+        Assert.False(model.IsExpandProcess);
+    }
 }

@@ -158,6 +158,9 @@ namespace CommonLibrary.Components
                 Icon fileIcon = Icon.FromHandle(sfi.hIcon);
                 Bitmap bitmap = fileIcon.ToBitmap();
                 Bitmap target = new Bitmap(bitmap, 16, 16);
+                bitmap.Dispose();
+                fileIcon.Dispose();
+                Windows32.DestroyIcon(sfi.hIcon);
                 return target;
             }
             catch (Exception ex)

@@ -16,8 +16,8 @@ namespace CommonLibrary.Components
 	}
         protected override void OnPaint(PaintEventArgs e)
         {
-            Color color1 = Color.FromArgb(0, 172, 222, 232);
-            Color color2 = Color.FromArgb(0, 245, 243, 239);
+            Color color1 = Color.FromArgb(255, 172, 222, 232);
+            Color color2 = Color.FromArgb(255, 245, 243, 239);
             // The gradient spans e.ClipRectangle rather than the whole panel. A clip rectangle
             // with zero width or height makes this constructor throw.
             LinearGradientBrush b = new LinearGradientBrush(e.ClipRectangle, color1, color2, LinearGradientMode.Vertical);
@@ -28,6 +28,7 @@ namespace CommonLibrary.Components
             int h = this.Height <= 0 ? 0 : this.Height - 1;
 
             DrawRoundRect(e.Graphics, b, 0, 0, w, h, 10);
+            b.Dispose();
 
 
             base.OnPaint(e);

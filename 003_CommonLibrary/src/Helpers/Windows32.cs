@@ -54,6 +54,9 @@ namespace CommonLibrary
         [DllImport("shell32", CharSet = CharSet.Unicode)]
         public static extern uint SHGetFileInfo(string pszPath, uint dwFileAttributes, ref SHFILEINFO psfi, uint cbFileInfo, uint uFlags);
 
+        [DllImport("user32")]
+        public static extern bool DestroyIcon(IntPtr hIcon);
+
         [DllImport("kernel32", CharSet = CharSet.Unicode, SetLastError = true)]
         public static extern bool GetVolumeInformation(string rootPathName, StringBuilder volumeNameBuffer, uint volumeNameSize,
             out uint volumeSerialNumber, out uint maximumComponentLength, out uint fileSystemFlags,

@@ -101,7 +101,7 @@ namespace CommonLibrary.Rss
         /// </summary>
         public DateTime Date { get; set; }
 
-        private string RFC822 = "yyyy-MM-ddTHH:mm:sszzz";
+        private string RFC822 = "yyyy-MM-ddTHH:mm:ss.FFFFFFFK";
 
         /// <summary>
         /// 

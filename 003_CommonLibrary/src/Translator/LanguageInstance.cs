@@ -155,10 +155,9 @@ namespace CommonLibrary.Translator
                     string s = string.Format("# Translation file, Created: [{0}]", DateTime.Now) + "\r\n\r\n";
                     System.IO.File.AppendAllText(sFullPath, s, Encoding.Unicode);
                 }
+                ret = true;
             }
             catch { ret = false; }
-            finally
-            { ret = true; }
             return ret;
         }
 

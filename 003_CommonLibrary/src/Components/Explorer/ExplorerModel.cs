@@ -230,7 +230,11 @@ namespace CommonLibrary.Components.Explorer
                 Icon myIcon = Icon.FromHandle(shellFileInfo.hIcon);
 
                 Bitmap bmp = myIcon.ToBitmap();
-                return new Bitmap(bmp, 16, 16);
+                Bitmap result = new Bitmap(bmp, 16, 16);
+                bmp.Dispose();
+                myIcon.Dispose();
+                Windows32.DestroyIcon(shellFileInfo.hIcon);
+                return result;
             }
             catch (Exception ex)
             {
@@ -243,8 +247,8 @@ namespace CommonLibrary.Components.Explorer
 
         /// <summary>
         /// This is an iterator, so the body runs only as the tree enumerates it. The path stays in
-        /// expanded from the first MoveNext until the enumeration finishes. IsExpandProcess reports
-        /// true for that whole span.
+        /// expanded from the first MoveNext until the enumeration finishes, throws or is left.
+        /// IsExpandProcess reports true for that whole span.
         /// </summary>
         public System.Collections.IEnumerable GetChildren(TreePath treePath)
         {
@@ -252,138 +256,144 @@ namespace CommonLibrary.Components.Explorer
             {
                 expanded.Add(treePath);
             }
-            if (treePath.FullPath.Length != 0)
+            try
             {
-                string[] folders = null;
-                string[] files = null;
-                MyNode root = treePath.LastNode as MyNode;
-                try
+                if (treePath.FullPath.Length != 0)
                 {
-                    folders = Directory.GetDirectories(root.Tag.ToString());
-                    if (ShowFiles) files = GetFiles(root.Tag.ToString());
-                }
-                catch (Exception ex)
-                {
-                    if (root != null)
+                    string[] folders = null;
+                    string[] files = null;
+                    MyNode root = treePath.LastNode as MyNode;
+                    try
                     {
-                        root.Image = ExplorerResource.blue_folder__exclamation;
-                        root.Description = string.Format("{0}", ex.Message);
+                        folders = Directory.GetDirectories(root.Tag.ToString());
+                        if (ShowFiles) files = GetFiles(root.Tag.ToString());
                     }
-                    Log.Write(ex);
-                }
-                if (folders != null)
-                {
-                    foreach (string folder in folders)
+                    catch (Exception ex)
                     {
-                        // Setting IsBreak stops the listing partway. Clearing expanded also ends
-                        // IsExpandProcess for every pending expansion, not just this one.
-                        if (IsBreak == true)
+                        if (root != null)
                         {
-                            expanded.Clear();
-                            yield break;
+                            root.Image = ExplorerResource.blue_folder__exclamation;
+                            root.Description = string.Format("{0}", ex.Message);
                         }
-                        DirectoryInfo di = new DirectoryInfo(folder);
-                        string s = di.Name;
-                        MyNode node = new MyNode(s);
-                        node.Key = s;
-                        node.Tag = di.FullName;
-                        node.Image = ShowIcons ? GetPicN(di.FullName, true) : ExplorerResource.blue_folder;
-                        // A new child inherits the parent's check state. A checked child is also
-                        // recorded in CheckedNodes, so expanding a checked folder keeps the
-                        // collection complete.
-                        node.CheckState = root.CheckState;
-                        node.Parent = root;
-                        root.Nodes.Add(node);
-                        if (node.CheckState == CheckState.Checked && !CheckedNodes.ContainsKey(folder))
-                            CheckedNodes.Add(folder, folder);
-                        yield return node;
+                        Log.Write(ex);
+                    }
+                    if (folders != null)
+                    {
+                        foreach (string folder in folders)
+                        {
+                            // Setting IsBreak stops the listing partway. Clearing expanded also ends
+                            // IsExpandProcess for every pending expansion, not just this one.
+                            if (IsBreak == true)
+                            {
+                                expanded.Clear();
+                                yield break;
+                            }
+                            DirectoryInfo di = new DirectoryInfo(folder);
+                            string s = di.Name;
+                            MyNode node = new MyNode(s);
+                            node.Key = s;
+                            node.Tag = di.FullName;
+                            node.Image = ShowIcons ? GetPicN(di.FullName, true) : ExplorerResource.blue_folder;
+                            // A new child inherits the parent's check state. A checked child is also
+                            // recorded in CheckedNodes, so expanding a checked folder keeps the
+                            // collection complete.
+                            node.CheckState = root.CheckState;
+                            node.Parent = root;
+                            root.Nodes.Add(node);
+                            if (node.CheckState == CheckState.Checked && !CheckedNodes.ContainsKey(folder))
+                                CheckedNodes.Add(folder, folder);
+                            yield return node;
+                        }
+                    }
+
+                    if (files != null && ShowFiles)
+                    {
+                        foreach (string file in files)
+                        {
+                            if (IsBreak == true)
+                            {
+                                expanded.Clear();
+                                yield break;
+                            }
+
+                            FileInfo fi = new FileInfo(file);
+                            string s = fi.Name;
+                            MyNode node = new MyNode(s);
+                            node.isFile = true;
+                            node.Key = s;
+                            node.Tag = fi.FullName;
+
+                            node.Image = ShowIcons ? GetPicN(fi.FullName, false) : ExplorerResource.blue_document;
+                            node.CheckState = root.CheckState;
+                            node.Parent = root;
+                            node.Description = Utils.SizeToStr(fi.Length);
+                            root.Nodes.Add(node);
+                            if (node.CheckState == CheckState.Checked && !CheckedNodes.ContainsKey(file))
+                                CheckedNodes.Add(file, file);
+                            yield return node;
+                        }
                     }
                 }
-
-                if (files != null && ShowFiles)
+                else
                 {
-                    foreach (string file in files)
+                    string[] drives = Directory.GetLogicalDrives();
+                    foreach (string drive in drives)
                     {
-                        if (IsBreak == true)
+                        uint mfl, sn, fs;
+                        // Both buffers hold 256 chars, and one less is passed as the size, leaving
+                        // room for the terminator.
+                        StringBuilder vn = new StringBuilder(256);
+                        StringBuilder tfs = new StringBuilder(256);
+                        bool res = Windows32.GetVolumeInformation(
+                            drive, vn, (uint)(vn.Capacity - 1),
+                            out sn, out mfl, out fs,
+                            tfs, (uint)(tfs.Capacity - 1));
+
+                        // The first char of the drive string is the letter. For "C:\" the label is
+                        // "(C:)". With volume information it becomes e.g. "System (C:) NTFS". Without
+                        // it, the description says the drive is not ready.
+                        string t = drive;
+                        char c = t[0];
+                        string tt = string.Format("({0:s}:)", char.ToString(c));
+                        string info = string.Empty;
+                        if (res)
+                            tt = string.Format("{0} ({1:s}:) {2}", vn, char.ToString(c), tfs);
+                        else
+                            info = Language.Translate("Not ready");
+
+                        MyNode node = new MyNode(tt);
+                        node.Description = info;
+                        node.Key = t;
+                        node.Tag = drive;
+                        node.isReady = res;
+
+                        // Shell icons are requested only for ready drives. Otherwise the image is
+                        // chosen from the drive type.
+                        if (ShowIcons && res)
+                            node.Image = GetPicN(drive, true);
+                        else
                         {
-                            expanded.Clear();
-                            yield break;
+                            Windows32.DriveType type = Windows32.GetDriveType(drive);
+                            switch (type)
+                            {
+                                case Windows32.DriveType.DRIVE_CDROM: node.Image = ExplorerResource.drive_cd; break;
+                                case Windows32.DriveType.DRIVE_REMOVABLE: node.Image = ExplorerResource.usb_flash_drive_logo; break;
+                                case Windows32.DriveType.DRIVE_REMOTE: node.Image = ExplorerResource.drive_network; break;
+                                default: node.Image = ExplorerResource.drive; break;
+                            }
                         }
-
-                        FileInfo fi = new FileInfo(file);
-                        string s = fi.Name;
-                        MyNode node = new MyNode(s);
-                        node.isFile = true;
-                        node.Key = s;
-                        node.Tag = fi.FullName;
-
-                        node.Image = ShowIcons ? GetPicN(fi.FullName, false) : ExplorerResource.blue_document;
-                        node.CheckState = root.CheckState;
-                        node.Parent = root;
-                        node.Description = Utils.SizeToStr(fi.Length);
-                        root.Nodes.Add(node);
-                        if (node.CheckState == CheckState.Checked && !CheckedNodes.ContainsKey(file))
-                            CheckedNodes.Add(file, file);
                         yield return node;
                     }
                 }
             }
-            else
+            finally
             {
-                string[] drives = Directory.GetLogicalDrives();
-                foreach (string drive in drives)
+                // Also reached when the enumeration throws or is left early. The IsBreak exits
+                // have already cleared the whole list.
+                lock (expanded)
                 {
-                    uint mfl, sn, fs;
-                    // Both buffers hold 256 chars, and one less is passed as the size, leaving
-                    // room for the terminator.
-                    StringBuilder vn = new StringBuilder(256);
-                    StringBuilder tfs = new StringBuilder(256);
-                    bool res = Windows32.GetVolumeInformation(
-                        drive, vn, (uint)(vn.Capacity - 1),
-                        out sn, out mfl, out fs,
-                        tfs, (uint)(tfs.Capacity - 1));
-
-                    // The first char of the drive string is the letter. For "C:\" the label is
-                    // "(C:)". With volume information it becomes e.g. "System (C:) NTFS". Without
-                    // it, the description says the drive is not ready.
-                    string t = drive;
-                    char c = t[0];
-                    string tt = string.Format("({0:s}:)", char.ToString(c));
-                    string info = string.Empty;
-                    if (res)
-                        tt = string.Format("{0} ({1:s}:) {2}", vn, char.ToString(c), tfs);
-                    else
-                        info = Language.Translate("Not ready");
-
-                    MyNode node = new MyNode(tt);
-                    node.Description = info;
-                    node.Key = t;
-                    node.Tag = drive;
-                    node.isReady = res;
-
-                    // Shell icons are requested only for ready drives. Otherwise the image is
-                    // chosen from the drive type.
-                    if (ShowIcons && res)
-                        node.Image = GetPicN(drive, true);
-                    else
-                    {
-                        Windows32.DriveType type = Windows32.GetDriveType(drive);
-                        switch (type)
-                        {
-                            case Windows32.DriveType.DRIVE_CDROM: node.Image = ExplorerResource.drive_cd; break;
-                            case Windows32.DriveType.DRIVE_REMOVABLE: node.Image = ExplorerResource.usb_flash_drive_logo; break;
-                            case Windows32.DriveType.DRIVE_REMOTE: node.Image = ExplorerResource.drive_network; break;
-                            default: node.Image = ExplorerResource.drive; break;
-                        }
-                    }
-                    yield return node;
+                    expanded.Remove(treePath);
                 }
-            }
-            // This is reached only when enumeration runs to the end. The IsBreak exits clear the
-            // whole list instead.
-            lock (expanded)
-            {
-                expanded.Remove(treePath);
             }
         }
 

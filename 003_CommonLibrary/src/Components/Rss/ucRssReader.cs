@@ -82,10 +82,12 @@ namespace CommonLibrary.Components.Rss
             {
                 titleBrush = Brushes.White;
                 descriptionBrush = Brushes.White;
+                texture.Dispose();
                 texture = new TextureBrush(Resources.paper_fibers_yellow, System.Drawing.Drawing2D.WrapMode.Tile);
             }
 
             RssItem item = control.Tag as RssItem;
+            StringFormat format = new StringFormat() { Trimming = StringTrimming.Word };
             if (item != null)
             {
                 // Header and description are inset 5 px on each side. With the 40 px panel height,
@@ -95,15 +97,18 @@ namespace CommonLibrary.Components.Rss
 
                 e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
                 e.Graphics.FillRectangle(texture, rect);
-                e.Graphics.DrawString(string.Format("{0}   {1}", item.Date.ToLongDateString(), item.Title), font, titleBrush, rcHeader, new StringFormat() { Trimming = StringTrimming.Word });
+                e.Graphics.DrawString(string.Format("{0}   {1}", item.Date.ToLongDateString(), item.Title), font, titleBrush, rcHeader, format);
 
                 Rectangle rcDesription = new Rectangle(rect.Left + 5, rect.Top + 20, rect.Width - 5 - 5, rect.Height - 5 - 20);
-                e.Graphics.DrawString(item.Description, new Font(Font.FontFamily, 8, FontStyle.Regular), descriptionBrush, rcDesription, new StringFormat() { Trimming = StringTrimming.Word });
+                e.Graphics.DrawString(item.Description, font, descriptionBrush, rcDesription, format);
 
                 // The silver bottom line and the light top line separate stacked items.
                 e.Graphics.DrawLine(Pens.Silver, rect.Left, rect.Top + rect.Height - 1, rect.Width, rect.Top + rect.Height - 1);
                 e.Graphics.DrawLine(Pens.WhiteSmoke, rect.Left, rect.Top, rect.Width, rect.Top);
             }
+            format.Dispose();
+            font.Dispose();
+            texture.Dispose();
         }
         private void pnlItem_Click(object sender, EventArgs e)
         {

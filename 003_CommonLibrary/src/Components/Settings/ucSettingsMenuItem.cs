@@ -69,7 +69,8 @@ namespace CommonLibrary.Components.Settings
             Pen darkPen = Pens.Silver;
             Pen lightPen = Pens.White;
 
-            Brush aTextBrush = new SolidBrush(Color.FromArgb(255, 144, 144, 144));
+            SolidBrush grayBrush = new SolidBrush(Color.FromArgb(255, 144, 144, 144));
+            Brush aTextBrush = grayBrush;
 
             if(IsActive){
                 var pattern = new float[] {2.0f, 1.0f};
@@ -78,6 +79,7 @@ namespace CommonLibrary.Components.Settings
                 // Active items get a dashed underline on the bottom pixel row, inset 5 px. For
                 // example, width 309 draws from x 5 to x 304.
                 e.Graphics.DrawLine(p, fullRect.Left + 5, fullRect.Height - 1, fullRect.Width - 5, fullRect.Height - 1);
+                p.Dispose();
                 aTextBrush = Brushes.Black;
             } else {
                 if (IsMouseIn) {
@@ -90,6 +92,8 @@ namespace CommonLibrary.Components.Settings
             if(Icon != null){
                 e.Graphics.DrawImage(Icon, 5, 3, 16, 16);
             }
+            grayBrush.Dispose();
+            tx.Dispose();
             base.OnPaint(e);
         }
     }

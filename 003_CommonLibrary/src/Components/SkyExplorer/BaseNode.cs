@@ -56,7 +56,11 @@ namespace CommonLibrary.Components.SkyExplorer
                 System.Drawing.Icon certain_icon = System.Drawing.Icon.FromHandle(fileInfo.hIcon);
                 Bitmap BuferBitmap = certain_icon.ToBitmap();
                 // The result is always resized to 16×16, whatever size the shell returns.
-                return new Bitmap(BuferBitmap, 16, 16);
+                Bitmap result = new Bitmap(BuferBitmap, 16, 16);
+                BuferBitmap.Dispose();
+                certain_icon.Dispose();
+                Windows32.DestroyIcon(fileInfo.hIcon);
+                return result;
             } catch(Exception ex) {
                 Log.Write(ex, Log.LogLevels.Error);
                 return isFolder ? Properties.Resources.blue_folder : Properties.Resources.blue_document;

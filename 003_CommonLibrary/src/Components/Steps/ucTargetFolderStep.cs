@@ -141,6 +141,7 @@ namespace CommonLibrary.Components.Steps
                 // The picked path replaces the text and has no trailing separator.
                 this.tbFolderPath.Text = folderBrowserDialog.SelectedPath;
             }
+            folderBrowserDialog.Dispose();
 
         }
 

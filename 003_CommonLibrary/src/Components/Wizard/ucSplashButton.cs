@@ -61,7 +61,7 @@ namespace CommonLibrary.Components.Wizard
                 e.Graphics.DrawImage(BtnIcon, 0, 0, 16, 16);
                 if (IsMouseEnter)
                 {
-                    ControlPaint.DrawBorder(e.Graphics, new Rectangle(e.ClipRectangle.Top, e.ClipRectangle.Left, 16, 16), Color.Black, ButtonBorderStyle.Solid);
+                    ControlPaint.DrawBorder(e.Graphics, new Rectangle(0, 0, 16, 16), Color.Black, ButtonBorderStyle.Solid);
                 }
             }
             base.OnPaint(e);

@@ -38,13 +38,13 @@ namespace CommonLibrary.Components.Wizard
             get { return lightPen.Color; }
             // Each colour change builds a new pen and repaints, so the border uses the new colour
             // at once.
-            set { lightPen= new Pen(value); Invalidate(); }
+            set { lightPen.Dispose(); lightPen= new Pen(value); Invalidate(); }
         }
 
         public Color borderTopColorDark
         {
             get { return darkPen.Color; }
-            set { darkPen = new Pen(value); Invalidate(); }
+            set { darkPen.Dispose(); darkPen = new Pen(value); Invalidate(); }
         }
 
         // Wizard Background
@@ -165,8 +165,9 @@ namespace CommonLibrary.Components.Wizard
             }
 
             // Keeps the Close caption in step with FormCloseConfirmation whenever the common
-            // settings change.
+            // settings change, until this bar is disposed.
             BaseSettings<CommonSettings>.GetSettings().OnChanged += new EventHandler(WizardControl_OnChanged);
+            Disposed += delegate { BaseSettings<CommonSettings>.GetSettings().OnChanged -= WizardControl_OnChanged; };
         }
 
         // Show Url
@@ -259,6 +260,7 @@ namespace CommonLibrary.Components.Wizard
                     TextureBrush bkImg = new TextureBrush(backgroundimage, WrapMode.Tile);
 
                     e.Graphics.FillRectangle(bkImg, ClipRect);
+                    bkImg.Dispose();
                 }
                 else
                 {
@@ -278,6 +280,7 @@ namespace CommonLibrary.Components.Wizard
                     fillPath.AddLine(x + 10, 10, x, 0);
 
                     e.Graphics.FillPath(triangleLgb, fillPath);
+                    fillPath.Dispose();
 
                     // The border is split around the notch. Each side has a dark line at y 0 and a
                     // light line at y 1, and the notch edges are drawn dark.
@@ -295,6 +298,8 @@ namespace CommonLibrary.Components.Wizard
                     e.Graphics.DrawLine(this.darkPen, 0, 0, this.Width, 0);
                     e.Graphics.DrawLine(this.lightPen, 0, 1, this.Width, 1);
                 }
+                rectLgb.Dispose();
+                triangleLgb.Dispose();
             }
         }
     }
