@@ -121,7 +121,7 @@ namespace AntiRecovery.Classes
             for (long i = 0; i < numberFileBlocks; i++)
             {
                 if (this.IsCanceled) break;
-                WinApi32.Write(file.FilePointer, sourceByteBlock, (uint)sourceByteBlock.Length);
+                WinApi32.Write(file.FileHandle, sourceByteBlock, (uint)sourceByteBlock.Length);
                 file.ProcessedBytes += fileBlock;
                 this.TotalProcessedBytes += fileBlock;
             }
@@ -129,12 +129,12 @@ namespace AntiRecovery.Classes
             if (!this.IsCanceled)
             {
                 // Write the residual bytes
-                WinApi32.Write(file.FilePointer, residualBlock, Convert.ToUInt32(residualBlock.Length));
+                WinApi32.Write(file.FileHandle, residualBlock, Convert.ToUInt32(residualBlock.Length));
                 file.ProcessedBytes += residualBytes;
                 this.TotalProcessedBytes += residualBytes;
             }
             // Move the current file pointer back to start position
-            WinApi32.MoveToStartPosition(file.FilePointer);
+            WinApi32.MoveToStartPosition(file.FileHandle);
         }
         #endregion
 
@@ -237,9 +237,9 @@ namespace AntiRecovery.Classes
         /// </summary>
         public void RunReWriteBytes(FileItem file)
         {
-            file.FilePointer = WinApi32.GetFilePointer(file.GetFullPath());
+            file.FileHandle = WinApi32.OpenForWriting(file.GetFullPath());
             // A zero handle is treated as "not found"; any open failure reports the same message.
-            if (file.FilePointer == IntPtr.Zero)
+            if (file.FileHandle == IntPtr.Zero)
             {
                 throw new InvalidOperationException("File not found");
             }
@@ -254,7 +254,7 @@ namespace AntiRecovery.Classes
             }
             finally
             {
-                WinApi32.Close(file.FilePointer);
+                WinApi32.Close(file.FileHandle);
             }
         }
 
@@ -587,7 +587,7 @@ namespace AntiRecovery.Classes
         {
             // Accumulator for passes 10–24; it is incremented before each write, so those passes
             // use 0x11, 0x22, ... 0xFF, with no wraparound across the 15 steps.
-            byte chChar = 0;
+            byte fillByte = 0;
             for (int i = 0; i < TotalStages; i++)
             {
                 switch (i)
@@ -650,8 +650,8 @@ namespace AntiRecovery.Classes
                     case 23:
                     case 24:
                         {
-                            chChar+=0x11;
-                            ReWriteFileByByte(file, chChar);
+                            fillByte+=0x11;
+                            ReWriteFileByByte(file, fillByte);
                             break;
                         }
                     case 28:

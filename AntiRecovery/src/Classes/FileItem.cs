@@ -17,8 +17,8 @@ namespace AntiRecovery.Classes
         // progress
         public long ProcessedBytes { get; set; }
 
-        // pointer needs to remove data
-        public IntPtr FilePointer { get; set; }
+        // handle the data is overwritten through
+        public IntPtr FileHandle { get; set; }
 
 
         /// <summary>
@@ -28,7 +28,7 @@ namespace AntiRecovery.Classes
         public decimal ProcessedCoef {
             get
             {
-                return Length == 0 ? 0 : (decimal)ProcessedBytes / (decimal)Length;
+                return Length == 0 ? 0 : (decimal)ProcessedBytes / Length;
             }
         }
         public FileItem()

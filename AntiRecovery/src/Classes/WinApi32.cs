@@ -40,7 +40,7 @@ namespace AntiRecovery.Classes
         /// <summary>
         /// Opens an existing file for writing straight to the disk; IntPtr.Zero when it cannot.
         /// </summary>
-        public static IntPtr GetFilePointer(string path)
+        public static IntPtr OpenForWriting(string path)
         {
             IntPtr handle = CreateFile(path, GENERIC_WRITE, 0, IntPtr.Zero, OPEN_EXISTING, FILE_FLAG_WRITE_THROUGH, IntPtr.Zero);
             return handle == new IntPtr(-1) ? IntPtr.Zero : handle;

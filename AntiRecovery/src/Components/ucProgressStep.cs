@@ -44,8 +44,8 @@ namespace AntiRecovery.Components
         /// </summary>
         int sizeDivider=1;
 
-        string CloseConfirmationTitle = Language.Translate("Confirmation");
-        string CloseConfirmationText =Language.Translate("Are you sure you want to stop progress?");
+        string CancelConfirmationTitle = Language.Translate("Confirmation");
+        string CancelConfirmationText =Language.Translate("Are you sure you want to stop progress?");
 
         public ucProgressStep()
         {
@@ -363,7 +363,7 @@ namespace AntiRecovery.Components
 			while (!int.TryParse(filesLength.ToString(), out result))
 			{
 				sizeDivider *= 1024;
-                filesLength = Convert.ToInt64(filesLength / 1024);
+                filesLength /= 1024;
 			}
 			return result;
 		}
@@ -405,7 +405,7 @@ namespace AntiRecovery.Components
         {
             if (BaseSettings<Settings>.GetSettings().ConfirmProgressCancel)
             {
-                DialogResult result = MessageBox.Show(this, CloseConfirmationText, CloseConfirmationTitle, MessageBoxButtons.OKCancel);
+                DialogResult result = MessageBox.Show(this, CancelConfirmationText, CancelConfirmationTitle, MessageBoxButtons.OKCancel);
                 if (result == DialogResult.OK)
                 {
                     // Algorithm.IsCanceled stops the overwrite of the current file, and isCanceled
