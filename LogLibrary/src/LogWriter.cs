@@ -16,7 +16,7 @@ namespace
             logInstance = _logInstance;
             Queue = new Queue<LogMessage>();
         }
-        private bool _freeEvent = true;
+        private bool _workerFree = true;
 
         private Queue<LogMessage> Queue { get; set; }
         private Thread LogThread { get; set; }
@@ -60,8 +60,8 @@ namespace
                     // The flag ensures only one worker is started while the queue is being drained;
                     // the worker sets it back to true, under the same lock, when it finds the queue
                     // empty, so no message is left behind.
-                    start = _freeEvent;
-                    _freeEvent = false;
+                    start = _workerFree;
+                    _workerFree = false;
                 }
                 finally
                 {
@@ -76,7 +76,7 @@ namespace
 
         private void ThreadStarter()
         {
-            // A worker that set _freeEvent has left its loop, even while it still shows Running,
+            // A worker that set _workerFree has left its loop, even while it still shows Running,
             // so a new worker is always started.
             LogThread = new Thread(WorkWithQueue);
             // Lowest priority keeps logging from competing with application work.
@@ -98,7 +98,7 @@ namespace
                 {
                     if (Queue.Count == 0)
                     {
-                        _freeEvent = true;
+                        _workerFree = true;
                         return;
                     }
                     msg = Queue.Dequeue();
