@@ -84,9 +84,9 @@ namespace CommonLibrary.Components
             menuItem.Click += new System.EventHandler((o, e) => Init());
 
             // The icons are painted in ucExplorer_DrawNode, not taken from this list.
-            var cat = new ImageList();
-            cat.ImageSize = new Size(18, 18);
-            ImageList = cat;
+            var imageList = new ImageList();
+            imageList.ImageSize = new Size(18, 18);
+            ImageList = imageList;
 
             // With OwnerDrawAll, DrawNode runs for every node. Each node's icon is painted first
             // and then left to default drawing.
@@ -152,8 +152,7 @@ namespace CommonLibrary.Components
             try
             {
                 Windows32.SHFILEINFO sfi = new Windows32.SHFILEINFO();
-                uint iTotal;
-                iTotal = Windows32.SHGetFileInfo(Filename, 0, ref sfi,(uint) Marshal.SizeOf(sfi), Windows32.SHGFI_ICON | Windows32.SHGFI_SMALLICON);
+                Windows32.SHGetFileInfo(Filename, 0, ref sfi,(uint) Marshal.SizeOf(sfi), Windows32.SHGFI_ICON | Windows32.SHGFI_SMALLICON);
 
                 Icon fileIcon = Icon.FromHandle(sfi.hIcon);
                 Bitmap bitmap = fileIcon.ToBitmap();

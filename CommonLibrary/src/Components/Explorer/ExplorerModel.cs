@@ -273,7 +273,7 @@ namespace CommonLibrary.Components.Explorer
                         if (root != null)
                         {
                             root.Image = ExplorerResource.blue_folder__exclamation;
-                            root.Description = string.Format("{0}", ex.Message);
+                            root.Description = ex.Message;
                         }
                         Log.Write(ex);
                     }
@@ -339,37 +339,36 @@ namespace CommonLibrary.Components.Explorer
                     string[] drives = Directory.GetLogicalDrives();
                     foreach (string drive in drives)
                     {
-                        uint mfl, sn, fs;
+                        uint maxComponentLength, serialNumber, fileSystemFlags;
                         // Both buffers hold 256 chars, and one less is passed as the size, leaving
                         // room for the terminator.
-                        StringBuilder vn = new StringBuilder(256);
-                        StringBuilder tfs = new StringBuilder(256);
-                        bool res = Windows32.GetVolumeInformation(
-                            drive, vn, (uint)(vn.Capacity - 1),
-                            out sn, out mfl, out fs,
-                            tfs, (uint)(tfs.Capacity - 1));
+                        StringBuilder volumeName = new StringBuilder(256);
+                        StringBuilder fileSystemName = new StringBuilder(256);
+                        bool isReady = Windows32.GetVolumeInformation(
+                            drive, volumeName, (uint)(volumeName.Capacity - 1),
+                            out serialNumber, out maxComponentLength, out fileSystemFlags,
+                            fileSystemName, (uint)(fileSystemName.Capacity - 1));
 
                         // The first char of the drive string is the letter. For "C:\" the label is
                         // "(C:)". With volume information it becomes e.g. "System (C:) NTFS". Without
                         // it, the description says the drive is not ready.
-                        string t = drive;
-                        char c = t[0];
-                        string tt = string.Format("({0:s}:)", char.ToString(c));
+                        char letter = drive[0];
+                        string text = string.Format("({0:s}:)", char.ToString(letter));
                         string info = string.Empty;
-                        if (res)
-                            tt = string.Format("{0} ({1:s}:) {2}", vn, char.ToString(c), tfs);
+                        if (isReady)
+                            text = string.Format("{0} ({1:s}:) {2}", volumeName, char.ToString(letter), fileSystemName);
                         else
                             info = Language.Translate("Not ready");
 
-                        MyNode node = new MyNode(tt);
+                        MyNode node = new MyNode(text);
                         node.Description = info;
-                        node.Key = t;
+                        node.Key = drive;
                         node.Tag = drive;
-                        node.isReady = res;
+                        node.isReady = isReady;
 
                         // Shell icons are requested only for ready drives. Otherwise the image is
                         // chosen from the drive type.
-                        if (ShowIcons && res)
+                        if (ShowIcons && isReady)
                             node.Image = GetPicN(drive, true);
                         else
                         {
@@ -436,7 +435,7 @@ namespace CommonLibrary.Components.Explorer
                 {
                     if (n.Parent != null)
                         n.Image = ExplorerResource.blue_folder__exclamation;
-                    n.Description = string.Format("{0}", ex.Message);
+                    n.Description = ex.Message;
                 }
             }
             else

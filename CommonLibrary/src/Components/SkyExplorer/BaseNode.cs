@@ -53,12 +53,12 @@ namespace CommonLibrary.Components.SkyExplorer
             try {
                 Windows32.SHFILEINFO fileInfo = new Windows32.SHFILEINFO();
                 Windows32.SHGetFileInfo(Filename, 0, ref fileInfo, (uint)Marshal.SizeOf(fileInfo), (uint)Windows32.SHGFI.SHGFI_ICON | (uint)Windows32.SHGFI.SHGFI_SMALLICON);
-                System.Drawing.Icon certain_icon = System.Drawing.Icon.FromHandle(fileInfo.hIcon);
-                Bitmap BuferBitmap = certain_icon.ToBitmap();
+                System.Drawing.Icon icon = System.Drawing.Icon.FromHandle(fileInfo.hIcon);
+                Bitmap BuferBitmap = icon.ToBitmap();
                 // The result is always resized to 16×16, whatever size the shell returns.
                 Bitmap result = new Bitmap(BuferBitmap, 16, 16);
                 BuferBitmap.Dispose();
-                certain_icon.Dispose();
+                icon.Dispose();
                 Windows32.DestroyIcon(fileInfo.hIcon);
                 return result;
             } catch(Exception ex) {

@@ -96,7 +96,7 @@ namespace CommonLibrary.Components.SkyExplorer
 
 
                 FolderNode dn = new FolderNode() {
-                    Text = String.Format("({0:s}:) {1} {2}", drive.ToString()[0], VolumeNameBuffer, FileSystemNameBuffer),
+                    Text = String.Format("({0:s}:) {1} {2}", drive[0], VolumeNameBuffer, FileSystemNameBuffer),
                     Subtitle = status ? "" : Language.Translate("Not ready"),
                     Size = 0,
                     Path = drive,
