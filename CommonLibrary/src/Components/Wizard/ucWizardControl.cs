@@ -114,7 +114,7 @@ namespace CommonLibrary.Components.Wizard
             // btnClose
             btnClose.Size = btnSize;
             btnClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            btnClose.Text = SetBtnCloseText();
+            btnClose.Text = GetBtnCloseText();
             btnClose.Location = new Point(this.Width - 11 - 90, 14);
             Controls.Add(btnClose);
 
@@ -166,8 +166,8 @@ namespace CommonLibrary.Components.Wizard
 
             // Keeps the Close caption in step with FormCloseConfirmation whenever the common
             // settings change, until this bar is disposed.
-            BaseSettings<CommonSettings>.GetSettings().OnChanged += new EventHandler(WizardControl_OnChanged);
-            Disposed += delegate { BaseSettings<CommonSettings>.GetSettings().OnChanged -= WizardControl_OnChanged; };
+            BaseSettings<CommonSettings>.GetSettings().OnChanged += new EventHandler(CommonSettings_OnChanged);
+            Disposed += delegate { BaseSettings<CommonSettings>.GetSettings().OnChanged -= CommonSettings_OnChanged; };
         }
 
         // Show Url
@@ -190,12 +190,12 @@ namespace CommonLibrary.Components.Wizard
             this.Invalidate();
         }
 
-        private void WizardControl_OnChanged(object sender, EventArgs e)
+        private void CommonSettings_OnChanged(object sender, EventArgs e)
         {
-            btnClose.Text = SetBtnCloseText();
+            btnClose.Text = GetBtnCloseText();
         }
 
-        private string SetBtnCloseText()
+        private string GetBtnCloseText()
         {
             return Language.Translate("&Close") + (BaseSettings<CommonSettings>.GetSettings().FormCloseConfirmation ? "..." : "");
         }
