@@ -77,7 +77,7 @@ public class Language
         string ret = "Unknown";
         try
         {
-            ret = StringFirstUppercs.ToFirstUpper(CultureInfo.GetCultureInfo(twoLetterISOLanguageName).NativeName);
+            ret = StringFirstUpper.ToFirstUpper(CultureInfo.GetCultureInfo(twoLetterISOLanguageName).NativeName);
         }
         catch { }
         return ret;

@@ -101,7 +101,7 @@ namespace CommonLibrary.Rss
         /// </summary>
         public DateTime Date { get; set; }
 
-        private string RFC822 = "yyyy-MM-ddTHH:mm:ss.FFFFFFFK";
+        private string RFC3339 = "yyyy-MM-ddTHH:mm:ss.FFFFFFFK";
 
         /// <summary>
         /// 
@@ -131,7 +131,7 @@ namespace CommonLibrary.Rss
                     case "a10:updated":
                         try
                         {
-                            this.Date = DateTime.ParseExact(Data.InnerText, this.RFC822, DateTimeFormatInfo.InvariantInfo, DateTimeStyles.None);
+                            this.Date = DateTime.ParseExact(Data.InnerText, this.RFC3339, DateTimeFormatInfo.InvariantInfo, DateTimeStyles.None);
                         }
                         catch (Exception e)
                         {

@@ -60,7 +60,7 @@ namespace CommonLibrary.Translator
                 }
                 else
                 {
-                    language = "en";
+                    language = LanguageSettings.defaultLanguage;
                 }
                 dir = CreatePath();
                 if (!string.IsNullOrEmpty(dir) && !string.IsNullOrEmpty(language))

@@ -1,6 +1,6 @@
 namespace CommonLibrary.Translator
 {
-    public static class StringFirstUppercs
+    public static class StringFirstUpper
     {
         public static string ToFirstUpper(string text)
         {

@@ -64,10 +64,6 @@ namespace CommonLibrary.Components.Settings
         protected override void OnPaint(PaintEventArgs e)
         {
             var fullRect = new Rectangle(0, 0, this.Width, this.Height);
-            var tx = new TextureBrush(Resources.bgwhite, WrapMode.Tile);
-
-            Pen darkPen = Pens.Silver;
-            Pen lightPen = Pens.White;
 
             SolidBrush grayBrush = new SolidBrush(Color.FromArgb(255, 144, 144, 144));
             Brush aTextBrush = grayBrush;
@@ -93,7 +89,6 @@ namespace CommonLibrary.Components.Settings
                 e.Graphics.DrawImage(Icon, 5, 3, 16, 16);
             }
             grayBrush.Dispose();
-            tx.Dispose();
             base.OnPaint(e);
         }
     }

@@ -114,7 +114,6 @@ namespace CommonLibrary.Components.Steps
 		
         public override void ShowStep()
         {
-            ucWizard wizard = this.GetWizard();
             // Next is shared with other steps, so the rule is applied again on entry rather than
             // waiting for the next check change.
             this.ucExplorerStep_CheckChanged(null, null);
